@@ -97,4 +97,29 @@ public class MenuTests {
 		_scene.Do("render");
 		Assert.Equal((_scene.LastCamera._sourceRenderTexture, (RenderTexture)null, _scene.Material, 0), Graphics.LastBlit);
 	}
+
+	[Fact]
+	public void ChecksStopNullAndBadValues() {
+		var sprite = new Sprite();
+		Check.Null(sprite);
+		Assert.Throws<ArgumentNullException>(() => Check.Null(null));
+		Check.Array(new[] { sprite, sprite }, 2);
+		Check.Array(new[] { sprite, sprite }, 1, true);
+		Assert.Throws<ArgumentNullException>(() => Check.Array(null, 0));
+		Assert.Throws<ArgumentException>(() => Check.Array(new[] { sprite, sprite }, 1));
+		Assert.Throws<ArgumentException>(() => Check.Array(new[] { sprite }, 2, true));
+		Assert.Throws<ArgumentException>(() => Check.Array(new[] { sprite, null }, 2));
+		Check.LayerMask(new LayerMask { value = 1 });
+		Assert.Throws<ArgumentException>(() => Check.LayerMask(new LayerMask()));
+		Check.Zero(1);
+		Assert.Throws<ArgumentException>(() => Check.Zero(0));
+		Check.String("s");
+		Assert.Throws<ArgumentException>(() => Check.String(""));
+	}
+
+	[Fact]
+	public void ScriptWithAnUnassignedFieldStopsInAwake() {
+		var camera = new LastCamera { _camera = new Camera() };
+		Assert.Throws<ArgumentNullException>(() => camera.SendMessage("Awake"));
+	}
 }
