@@ -95,7 +95,7 @@ public class MenuTests {
 	[Fact]
 	public void LastCameraBlitsItsTextureToTheScreen() {
 		_scene.Do("render");
-		Assert.Equal((_scene.LastCamera._sourceRenderTexture, (RenderTexture)null, _scene.Material, 0), Graphics.LastBlit);
+		Assert.Equal((_scene.LastCamera._sourceRenderTexture, null, _scene.Material, 0), Graphics.LastBlit);
 	}
 
 	[Fact]
